@@ -21,8 +21,8 @@ public class Achiever : MonoBehaviour {
 		goal[1] = transform.position[1];
 		Vector3 movement = (goal - transform.position).normalized * speed * Time.deltaTime;
 		
-		// If a full step would end farther from the goal, snap onto it instead of overshooting.
-		if ((transform.position - goal).magnitude < (transform.position + movement - goal).magnitude)
+		// If a full step would end no nearer the goal, snap onto it instead of overshooting.
+		if ((transform.position - goal).magnitude <= (transform.position + movement - goal).magnitude)
 			controller.Move(goal - transform.position + Vector3.down * gravity * Time.deltaTime);
 		else controller.Move((((goal - transform.position).normalized * speed) + Vector3.down * gravity) * Time.deltaTime);
 	}

@@ -2,6 +2,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
+public delegate void rayCastEvent(Vector3 point, int button, Collider collider);
+
+public delegate void selectionBoxEvent(List<Selectable> selection);
+
 public class MouseManager : MonoBehaviour {
 
 	private Camera cam;
