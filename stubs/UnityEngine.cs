@@ -82,8 +82,8 @@ namespace UnityEngine {
 	public static class Physics {
 		// The collider made last whose box spans the ray's x and z.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) {
-			Collider collider = Object.FindObjectsOfType<Collider>().LastOrDefault(box => Mathf.Abs(ray.origin.x - box.transform.position.x) <= box.size.x / 2
-				&& Mathf.Abs(ray.origin.z - box.transform.position.z) <= box.size.z / 2);
+			Collider collider = Object.FindObjectsOfType<Collider>().LastOrDefault(box =>
+				Mathf.Abs(ray.origin.x - box.transform.position.x) <= box.size.x / 2 && Mathf.Abs(ray.origin.z - box.transform.position.z) <= box.size.z / 2);
 			hitInfo = new RaycastHit(ray.origin, collider);
 			return collider != null;
 		}
