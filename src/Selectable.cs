@@ -20,8 +20,7 @@ public class Selectable : MonoBehaviour {
 	void OnClicked (Vector3 point, int button, Collider collider){
 		if (button == 0) selected = collider.gameObject == gameObject;
 		else if (button == 1 && selected){
-			Achiever achiever = GetComponent<Achiever>();
-			if (achiever != null) achiever.goal = point;
+			GetComponent<Achiever>()?.goal = point;
 			GetComponent<NavAgentAchiever>()?.SetGoal(point);
 		}
 	}
